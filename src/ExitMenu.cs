@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ExitMenu : MonoBehaviour {
+	public static bool isPauseMenu;
+}
