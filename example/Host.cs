@@ -61,9 +61,9 @@ public static class Host {
 			case "frames": for (int i = int.Parse(w[1]); i > 0 && !Application.quit; i--) Frame(null); break;
 			case "click": Find(w[1]).SendMessage(w[2], w.Length < 4 ? null : int.TryParse(w[3], out int n) ? n : w[3]); break;
 			case "touch":
-				GameObject other = Find(w[2]);
-				Find(w[1]).SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
-				Find(w[1]).SendMessage("OnCollisionEnter", new Collision { gameObject = other });
+				GameObject obj = Find(w[1]), other = Find(w[2]);
+				obj.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+				obj.SendMessage("OnCollisionEnter", new Collision { gameObject = other });
 				break;
 			case "show": Find(w[1]).SetActive(true); break;
 			// What the game's missing code would set, such as an enemy's attack: set blinking.inAttakingPose true
