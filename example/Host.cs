@@ -96,7 +96,7 @@ public static class Host {
 			if (g != null) s += $", texture {(g.enabled ? "on" : "off")} alpha {g.color.a:0.00}";
 			if (o.GetComponent<Animator>() != null) s += ", isWalktoRun " + o.GetComponent<Animator>().GetBool("isWalktoRun");
 			foreach (MonoBehaviour c in o.GetComponents<MonoBehaviour>())
-				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) if (!f.IsStatic && f.FieldType.IsPrimitive) s += $", {f.Name} {f.GetValue(c)}";
+				foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) if (f.FieldType.IsPrimitive) s += $", {f.Name} {f.GetValue(c)}";
 			yield return s;
 		}
 		yield return $"pause {ExitMenu.isPauseMenu}, exit alert {homebuttonscripts.isHomepage}, gun {gunsetting.gunvalue}, level complete {DialogScript.isLevelComplete}, "
